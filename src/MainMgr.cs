@@ -213,6 +213,8 @@ public class MainMgr : MonoBehaviour
 						StartTo = 0;
 						_fade.FadeBtm ();
 						_fade.OffScr ();
+						STEP = 5;
+						MainCtrl.CallTargetS ();
 						Starting ();
 				}
 		}

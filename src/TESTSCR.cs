@@ -5,7 +5,7 @@ using UnityEngine.UI;
 //最初のチュートリアルでの処理
 public class TESTSCR : MonoBehaviour {
 	public Message MSG;
-	public Charactar CHR;
+	public CharactarC CHR;
 	/// <summary>
 	/// The ideographic spaces pad the lines to fill the message box width, so keep them when
 	/// editing the text.
@@ -81,7 +81,7 @@ public class TESTSCR : MonoBehaviour {
 		switch (MainMgr.STEP) {
 		////////////////////////////////////////////////// 0:セリフ0:0
 		case 1:
-			CHR = Charactar.Add (0f, 0f, 0f,cvcv);
+			CHR = CharactarC.Add (0f, 0f, 0f,cvcv);
 			RestMes = 1;
 			MainMgr.STEP = 2;
 			break;
