@@ -170,7 +170,14 @@ namespace UnityEngine.UI
 
     public sealed class Text : Behaviour
     {
-        public string text = "";
+        private string value = "";
+
+        /// <summary>Null is shown as empty text.</summary>
+        public string text
+        {
+            get => value;
+            set => this.value = value ?? "";
+        }
     }
 
     public sealed class CanvasScaler : Behaviour
