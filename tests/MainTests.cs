@@ -42,7 +42,7 @@ public class MainTests : Game
         Assert.Contains("sprite=Stage_00 ", Line(output, "Canvas/BackStage"));
         Assert.Contains("alpha=-0.00", Line(output, "Canvas/CharactarC(Clone)"));
         Assert.Contains("pos=(0.00, 0.00, 0.00)", Line(output, "Canvas/TargetDialog"));
-        Assert.DoesNotContain("MessageUIB", Line(output, "Canvas/MessageUIB(Clone)"));
+        Assert.DoesNotContain("MessageUIB", output.Substring(output.LastIndexOf("scene Main")));
         Assert.Contains("First=1", output);
     }
 
