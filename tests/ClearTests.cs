@@ -29,7 +29,8 @@ public class ClearTests : Game
     public void Stage20OpensItsOwnDialogWhoseButtonSavesStart2nd()
     {
         Save("First=1 ClearPt=19");
-        string output = Run(Cleared(20), Dialogue, "show Canvas/ReviewDialog", "show Canvas/ReviewDialog20", "click Canvas/ReviewDialog20/NextBtn", "prefs");
+        string output = Run(Cleared(20), Dialogue, "show Canvas/ReviewDialog", "enter Canvas/ReviewDialog20/NextBtn", "show Canvas/ReviewDialog20", "click Canvas/ReviewDialog20/NextBtn", "prefs");
+        Assert.Contains("scale=(-1.10, 1.10, 1.00)", Line(output, "Canvas/ReviewDialog20/NextBtn"));
         Assert.Contains("pos=(100.00, 0.00, 0.00)", Line(output, "Canvas/ReviewDialog"));
         Assert.Contains("pos=(0.00, 0.00, 0.00)", Line(output, "Canvas/ReviewDialog20"));
         Assert.Contains("ClearPt=20\nFirst=1\nStart2nd=2", output);

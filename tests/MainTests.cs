@@ -60,9 +60,11 @@ public class MainTests : Game
     public void J18_HuntBeginsOnTapAndDialogsOpenOnlyThen()
     {
         Save("First=1");
-        string output = Run(Stage(1), "click Canvas/HintBtn", "click Canvas/SettingBtn", "show Canvas/HintDialog", "show Canvas/SettingDialog",
+        string output = Run(Stage(1), "enter Canvas/HintBtn", "show Canvas/HintBtn", "click Canvas/HintBtn", "click Canvas/SettingBtn", "show Canvas/HintDialog", "show Canvas/SettingDialog",
             "click Canvas/SettingDialog/CloseBtn", "click Canvas/BackStage", "show Canvas/TargetDialog", "click Canvas/HintBtn", "show Canvas/HintDialog",
-            "click Canvas/HintDialog/CloseBtn", "click Canvas/TargetBtn", "show Canvas/TargetDialog", "click Canvas/TargetDialog/CloseBtn", "show");
+            "click Canvas/HintDialog/CloseBtn", "click Canvas/TargetBtn", "show Canvas/TargetDialog", "click Canvas/TargetDialog/CloseBtn", "enter Canvas/HintBtn", "show");
+        Assert.Contains("Canvas/HintBtn pos=(-2.11, -4.40, 0.00) scale=(1.00, 1.00, 1.00)", output);
+        Assert.Contains("scale=(1.10, 1.10, 1.00)", Line(output, "Canvas/HintBtn"));
         Assert.Contains("Canvas/HintDialog pos=(800.00, 0.00, 0.00)", output);
         Assert.Contains("Canvas/SettingDialog pos=(0.00, 0.00, 0.00)", output);
         Assert.Contains("Canvas/TargetDialog pos=(1500.00, 0.00, 0.00)", output);
