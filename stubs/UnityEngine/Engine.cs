@@ -23,11 +23,10 @@ namespace UnityEngine
 
         public static string SceneName { get; private set; } = "";
 
-        public static Action<string> Output = Console.WriteLine;
-
+        /// <summary>Prints what a person would see or hear, one line each.</summary>
         public static void Say(string line)
         {
-            Output(line);
+            Console.WriteLine(line);
         }
 
         public static IEnumerable<Transform> All()
