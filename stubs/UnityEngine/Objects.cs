@@ -81,8 +81,6 @@ namespace UnityEngine
                 AddComponent(type);
         }
 
-        public bool activeSelf => active;
-
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
