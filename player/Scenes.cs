@@ -1,6 +1,8 @@
 // The host's part of the scene and prefab files: builds, in code, the objects of each scene and each
-// prefab with the names and inspector values that the scripts look up. Art is blank placeholders.
+// prefab with the names and inspector values that the scripts look up. Art is blank placeholders, the
+// stage pictures in StreamingAssets too.
 using System;
+using System.IO;
 using System.Linq;
 using SocialConnector;
 using UnityEngine;
@@ -24,6 +26,9 @@ public static class Scenes
         Art("Sprites/RareMon_Lib", 21);
         Art("Sprites/RareMon_Lst", 21);
         Art("Sprites/Stage_Bk", 10);
+        Directory.CreateDirectory(Application.streamingAssetsPath);
+        for (int stage = 1; stage <= 40; stage++)
+            File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "Stage" + stage.ToString("00") + ".png"), new byte[0]);
 
         Prefab("SoundSources", typeof(AudioSource), typeof(SoundSources), typeof(HTPMgr)).GetComponent<AudioSource>().playOnAwake = false;
         Prefab("TapSoundSources", typeof(AudioSource), typeof(TapSoundSources)).GetComponent<AudioSource>().playOnAwake = false;

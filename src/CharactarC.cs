@@ -33,9 +33,9 @@ public class CharactarC : Tokens
     {
         if (mes != null)
         {
-            // Runs every frame while a Message is attached; GetLog() must stay a valid index into
-            // Kirikae or this throws.
-            SetImage(mes.GetLog());
+            // Runs every frame while a Message is attached; GetLog() counts pages from 1, so page p
+            // takes Kirikae[p - 1] (and Kirikae[0] before the first page starts).
+            SetImage(Mathf.Max(mes.GetLog() - 1, 0));
         }
         // fadevalue selects the mode: 1 fades in, 2 fades out, 0 idles. Resetting to 0 keeps
         // ClearMgr.STEP from being written again every frame.

@@ -58,8 +58,8 @@ public class Swipe : MonoBehaviour
 				// A tap activates the panel chosen on press, which SelectMgr then opens as a
 				// dialog.
 				PnlS.SetActive (1);
-				PnlS = null;
 			}
+			PnlS = null;
 			StartPos = 0f;
 			EndPos = 0f;
 		}

@@ -33,12 +33,12 @@ public class MainTests : Game
     {
         string output = Run(Stage(1), "show Canvas/BackStage", "wait 25", "click Canvas/BackStage", "click Canvas/BackStage", "wait 9",
             "show Canvas/MessageUIB(Clone)", "click Canvas", "show Canvas/MessageUIB(Clone)/Window/Text", "click Canvas", "wait",
-            "show Canvas/MessageUIB(Clone)/Window/Text", "show Canvas/CharactarC(Clone)", Repeat("click Canvas/BackStage", 13), "wait 40", "show", "prefs");
+            "show Canvas/MessageUIB(Clone)/Window/Text", Repeat("click Canvas", 3), "wait", "show Canvas/CharactarC(Clone)", Repeat("click Canvas/BackStage", 10), "wait 40", "show", "prefs");
         Assert.Contains("Canvas/BackStage pos=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) sprite=Intro_00", output);
         Assert.Contains("text=\"あの\"", output);
         Assert.Contains("text=\"あのさ！この前、久しぶりに街に出かけた時に、気になる噂を聞いたのよね。　　　\"", output);
         Assert.Contains("Canvas/MessageUIB(Clone)/Window/Text pos=(0.00, -3.50, 0.00) scale=(1.00, 1.00, 1.00) text=\"\"", output);
-        Assert.Contains("Canvas/CharactarC(Clone) pos=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) sprite=Portrait", output);
+        Assert.Contains("Canvas/CharactarC(Clone) pos=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) sprite=Portrait2 alpha=1.00", output);
         Assert.Contains("sprite=Stage_00 ", Line(output, "Canvas/BackStage"));
         Assert.Contains("alpha=-0.00", Line(output, "Canvas/CharactarC(Clone)"));
         Assert.Contains("pos=(0.00, 0.00, 0.00)", Line(output, "Canvas/TargetDialog"));

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 public class SelectTests : Game
@@ -68,11 +69,14 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J12_ShortDragOnPanelStillOpensIt()
+    public void J12_DragOnPanelOpensItOnlyWhenNoSwipe()
     {
-        Save("Start2nd=2");
+        Save("ClearPt=20 ClearPt2=5 Start2nd=2");
         string output = Run(ToSelect, "drag " + Front + "(1) 100 110", "wait", "show Canvas/Dialog");
         Assert.Contains("Canvas/Dialog pos=(0.00, 0.00, 0.00)", output);
+        output = Run(ToSelect, "drag " + Front + "(2) 500 100", "wait 40", "click Canvas/SelectUra/Panels/PanelIS (3)", "wait", "show Canvas/Dialog");
+        Assert.Contains("text=\"ステージ 3\"", Line(output, "Canvas/Dialog/StageMes"));
+        Assert.Equal(1, Count(output, "[ad] rectangle shown"));
     }
 
     [Fact]
@@ -93,5 +97,8 @@ public class SelectTests : Game
     {
         string output = Run(ToSelect, "click " + Front + "(1)", "wait", "click Canvas/Dialog/ShareBtn");
         Assert.Contains("[share] レアモンが見つからない…。\\n誰か探して見て!\\n#レアモン #間違い探し \\nhttps://share.example/rare | url= | image=", output);
+        string image = output.Substring(output.IndexOf("| image=") + 8).Split('\n')[0];
+        Assert.EndsWith("/Stage01.png", image);
+        Assert.True(File.Exists(image));
     }
 }

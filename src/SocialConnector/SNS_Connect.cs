@@ -61,8 +61,7 @@ namespace SocialConnector{
 
 
 		public void CallSNS(){
-			// path is set only by coRoutine, so a share made before it has run sends no image.
-			SocialConnector.Share(message,string.Empty,path);
+			StartCoroutine(J());
 		}
 
 		public void CallSound(){
