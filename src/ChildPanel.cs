@@ -83,7 +83,7 @@ public class ChildPanel : Tokens {
     }
     void GotoStage(int _code)
     {
-        MainMgr.Stage = 1;
+        MainMgr.Stage = _code;
     }
     public void Call(int Code,int Lock)
     {
@@ -96,7 +96,7 @@ public class ChildPanel : Tokens {
     void GotoDetail()
     {
         SceneManager.LoadScene("Detail");
-        DetailMgr.SetCode(Code);
+        DetailMgr.SetCode(Code - 1);
 
     }
     Sprite SetImg(int Code,int Lock)

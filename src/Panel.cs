@@ -31,9 +31,6 @@ public class Panel : Token {
 
 		return (CreateInstance<Panel> (_prefab, P1, 0.0f,0.0f));
 	}
-	/// <summary>
-	/// Code is not stored, so a panel made this way keeps the Code from the prefab.
-	/// </summary>
 	public static Panel Add (float x, float y, float z, int Code) {
 		_prefab = GetPrefab (_prefab, "Panel");
 		Vector3 P1;
@@ -41,7 +38,9 @@ public class Panel : Token {
 		P1.y = y;
 		P1.z = z;
 
-		return (CreateInstance<Panel> (_prefab, P1, 0.0f,0.0f));
+		Panel _panel = CreateInstance<Panel> (_prefab, P1, 0.0f,0.0f);
+		_panel.Code = Code;
+		return (_panel);
 	}
 
 	public static Panel AddWithL (float x, float y, float z) {
@@ -92,7 +91,7 @@ public class Panel : Token {
 
 	private void GotoStage(int _code)
 	{
-		MainMgr.Stage = 1;
+		MainMgr.Stage = _code;
 	}
 	private void GotoDetail()
 	{

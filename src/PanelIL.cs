@@ -91,13 +91,13 @@ public class PanelIL : Tokens {
 
 	private void GotoStage(int _code)
 	{
-		MainMgr.Stage = 1;
+		MainMgr.Stage = _code;
 	}
 	private void GotoDetail()
 	{
 		Debug.Log("GOTO DETAIL");
 		Application.LoadLevel("Detail");
-		DetailMgr.SetCode(Code);
+		DetailMgr.SetCode(Code - 1);
 	}
 
 }

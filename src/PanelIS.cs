@@ -131,7 +131,7 @@ public class PanelIS : Tokens
 
     private void GotoStage(int _code)
     {
-        MainMgr.Stage = 1;
+        MainMgr.Stage = _code;
     }
     private void GotoDetail()
     {

@@ -22,8 +22,7 @@ public class TokenTests
 
         panel.OnMouseDown();
         Assert.Equal(1, panel.GetActive());
-        Panel locked = Panel.Add(0f, 0f, 0f);
-        locked.Code = -1;
+        Panel locked = Panel.Add(0f, 0f, 0f, -1);
         locked.OnMouseDown();
         Assert.Equal(-1, locked.GetActive());
 

@@ -54,6 +54,8 @@ namespace SocialConnector{
 				//ファイルを読み取り
 				System.IO.FileStream file = new System.IO.FileStream(path, System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				this.reader = new System.IO.StreamReader(path);
+				file.Close ();
+				this.reader.Close ();
 
 				yield return new WaitForSeconds(0.0f);
 			}
