@@ -25,7 +25,7 @@ public class PointSwitch : MonoBehaviour
         {
             Change();
         }   
-        K();
+        ShowPoint();
     }
     public void Change()
     {
@@ -41,9 +41,9 @@ public class PointSwitch : MonoBehaviour
     public void ChangeOk()
     {
         Change();
-        K();
+        ShowPoint();
     }
-    void K()
+    void ShowPoint()
     {
             // ok 0 shows the black ON dot; any other value shows OFF.
             if (ok == 0)
@@ -59,8 +59,8 @@ public class PointSwitch : MonoBehaviour
 
     private void SetSprite(Sprite sp)                     //スプライトセッティング
     {
-        Image childSprite = gameObject.GetComponent<Image>();
-        childSprite.sprite = sp;
+        Image image = gameObject.GetComponent<Image>();
+        image.sprite = sp;
     }
 
     void Update()

@@ -42,14 +42,14 @@ public class SelectMgr : MonoBehaviour {
 		GotoSelect ();
 		//テキストセット
 		PNL=new PanelIS[20];
-		GameObject cvcv = GameObject.Find ("Canvas");
-		Transform phi1 = cvcv.transform.Find ("SelectOmote");
-		Transform phi12 = phi1.transform.Find ("Panels");
+		GameObject canvas = GameObject.Find ("Canvas");
+		Transform selectOmote = canvas.transform.Find ("SelectOmote");
+		Transform panels = selectOmote.Find ("Panels");
 		for (int i = 0; i < 20; i++) {
 			// Panel objects must be named "PanelIS (1)" to "PanelIS (20)"; a missing name gives a
 			// null Transform and GetComponent throws.
-			Transform phi13 = phi12.Find ("PanelIS ("+(i+1).ToString ()+")");
-			PNL [i] = phi13.GetComponent<PanelIS> ();
+			Transform panel = panels.Find ("PanelIS ("+(i+1).ToString ()+")");
+			PNL [i] = panel.GetComponent<PanelIS> ();
 			//アクティブ
 			PNL [i].Mode = 1;
 		}
@@ -71,13 +71,13 @@ public class SelectMgr : MonoBehaviour {
 		}
 
 		RectTransform Natural = GameObject.Find ("Canvas").transform.GetComponent<RectTransform> ();
-		CanvasScaler KSO = GameObject.Find ("Canvas").transform.GetComponent<CanvasScaler> ();
-		Vector2 OriginalScreen = KSO.referenceResolution;
+		CanvasScaler Scaler = GameObject.Find ("Canvas").transform.GetComponent<CanvasScaler> ();
+		Vector2 OriginalScreen = Scaler.referenceResolution;
 
 		// Height-to-width ratio; for example, 1136/640 gives 1.775 for the reference resolution.
 		float NaturalRatio = Natural.sizeDelta.y/Natural.sizeDelta.x;
 		float OriginalRatio = OriginalScreen.y/OriginalScreen.x;
-		Debug.Log("Natural:"+NaturalRatio+" : : KSO:"+OriginalRatio);
+		Debug.Log("Natural:"+NaturalRatio+" : : Original:"+OriginalRatio);
 
 		// A device wider than the reference keeps the canvas size, otherwise the reference size is
 		// used, so world offsets scale with the visible width.
@@ -119,7 +119,7 @@ public class SelectMgr : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		int any = -1;
-		int _PNLmode = -1;
+		int _PNLcode = -1;
 		// The title transition is checked before the select fade-in returns, so it also runs while
 		// that fade is still going.
 		if (TitleTo != 0) {
@@ -143,13 +143,13 @@ public class SelectMgr : MonoBehaviour {
 				//何番のステージか
 				any = i;
 				//表か裏か
-				_PNLmode = i;
+				_PNLcode = i;
 				_sns.SetStage (i+1);
 			}
 			if (_SelectUra.GetPNLActive (i) == 1) {
 				any = i;
 				//裏
-				_PNLmode = i + 20;
+				_PNLcode = i + 20;
 				_sns.SetStage (i+21);
 			}
 		}
@@ -161,9 +161,9 @@ public class SelectMgr : MonoBehaviour {
 		}
 
 		if (any > -1) {
-			stm.SetCode (_PNLmode);
+			stm.SetCode (_PNLcode);
 			//ダイアログ表示
-			ShowDialog ((any + 1), _PNLmode);
+			ShowDialog ((any + 1), _PNLcode);
 			//そのパネルをどかす
 			PNL [any].SetActive (0);
 			// Both the front and back panel at that index are reset, whichever one was tapped.
@@ -217,19 +217,19 @@ public class SelectMgr : MonoBehaviour {
 		}
 	}
 
-	void GotoUra(int _i){
+	void GotoUra(int _switching){
 		Vector3 pos;
 		pos = _SelectUra.transform.position;
 
-		float wi_de = backwide * (Screen.width / const_gamew) * (const_gameh/Screen.height);
+		float _backwide = backwide * (Screen.width / const_gamew) * (const_gameh/Screen.height);
 
-		wi_de *= 1.283641f;
-		Debug.Log ("width="+wi_de+":pos.x="+pos.x);
+		_backwide *= 1.283641f;
+		Debug.Log ("width="+_backwide+":pos.x="+pos.x);
 
 		// Starts from the stored offset rather than the transform, so both sets stay in step.
 		pos.x = _SelectUra.GetSwipedUra ();
 
-		if (_i == 1) {
+		if (_switching == 1) {
 
 			// Moves 0.3 world units per frame. From an edge of 8.5, that takes about 29 frames to
 			// reach 0.
@@ -243,8 +243,8 @@ public class SelectMgr : MonoBehaviour {
 			_SelectUra.transform.position = pos;
 		} else {
 			pos.x += 0.3f;
-			if (pos.x > wi_de) {
-				pos.x = wi_de;
+			if (pos.x > _backwide) {
+				pos.x = _backwide;
 				SwipeToUra.SetSwitching (0);
 			}
 
@@ -252,55 +252,52 @@ public class SelectMgr : MonoBehaviour {
 		}
 		_SelectUra.SetSwipedUra (pos.x);
 		// The front set trails the back set by one width, so the two move as a single strip.
-		MovingOmote (pos.x-wi_de);
+		MovingOmote (pos.x-_backwide);
 		//位置が完了したら
-		if (pos.x == wi_de) {
+		if (pos.x == _backwide) {
 			_SelectUra.SetSwipedUra (pos.x);
 		}
 	}
 
 	void MovingOmote(float posx){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
-		GameObject obj = cvcv.Find ("SelectOmote").gameObject;
-		Transform trans = obj.transform;
-		Vector3 poss = trans.position;
+		Transform canvas = GameObject.Find ("Canvas").transform;
+		Transform selectOmote = canvas.Find ("SelectOmote");
+		Vector3 pos = selectOmote.position;
 		//めくったら
 		if (posx > 0) {
 			posx = 0;
 		}
 
-		poss.x = posx;
-		trans.position = poss;
+		pos.x = posx;
+		selectOmote.position = pos;
 	}
 
 	public void ShowDialog(int _stage,int _code){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
-		GameObject obj = cvcv.Find ("Dialog").gameObject;
-		Transform trans = obj.transform;
-		Vector3 pos = trans.position;
+		Transform canvas = GameObject.Find ("Canvas").transform;
+		Transform dialog = canvas.Find ("Dialog");
+		Vector3 pos = dialog.position;
 		// The dialog is shown by moving it to the origin and hidden by moving it to x=100, so it
 		// always exists in the scene.
 		pos.x = 0f;
 		pos.y = 0f;
 		pos.z = 0f;
-		trans.position = pos;
+		dialog.position = pos;
 		ScrMes.text=_ScrStaticMes+_stage.ToString();
 
-		obj.transform.SetAsLastSibling ();
+		dialog.SetAsLastSibling ();
 		_gmads.ShowRect ();
 	}
 	public void HideDialog(){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
-		GameObject obj = cvcv.Find ("Dialog").gameObject;
-		Transform trans = obj.transform;
-		Vector3 pos = trans.position;
+		Transform canvas = GameObject.Find ("Canvas").transform;
+		Transform dialog = canvas.Find ("Dialog");
+		Vector3 pos = dialog.position;
 		pos.x = 100f;
 		pos.y = 0;
 		pos.z = 0;
-		trans.position = pos;
+		dialog.position = pos;
 		ScrMes.text=string.Empty;
 
-		obj.transform.SetAsFirstSibling ();
+		dialog.SetAsFirstSibling ();
 		_gmads.HideRect ();
 	}
 
@@ -309,16 +306,15 @@ public class SelectMgr : MonoBehaviour {
 	/// calls this.
 	/// </summary>
 	public void HideDialog0(){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
-		GameObject obj = cvcv.Find ("Dialog").gameObject;
-		Transform trans = obj.transform;
-		Vector3 pos = trans.position;
+		Transform canvas = GameObject.Find ("Canvas").transform;
+		Transform dialog = canvas.Find ("Dialog");
+		Vector3 pos = dialog.position;
 		pos.x = 100f;
 		pos.y = 0;
 		pos.z = 0;
-		trans.position = pos;
+		dialog.position = pos;
 		ScrMes.text=string.Empty;
 
-		obj.transform.SetAsFirstSibling ();
+		dialog.SetAsFirstSibling ();
 	}
 }

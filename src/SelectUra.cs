@@ -22,20 +22,20 @@ public class SelectUra : MonoBehaviour {
 		Stage=PlayerPrefs.GetInt ("ClearPt2",0);
 		//テキストセット
 		PNL=new PanelIS[20];
-		GameObject cvcv = GameObject.Find ("Canvas");
-		Transform phi1 = cvcv.transform.Find ("SelectUra");
-		Transform phi12 = phi1.transform.Find ("Panels");
+		GameObject canvas = GameObject.Find ("Canvas");
+		Transform selectUra = canvas.transform.Find ("SelectUra");
+		Transform panels = selectUra.Find ("Panels");
 		for (int i = 0; i < 20; i++) {
-			Transform phi13 = phi12.Find ("PanelIS ("+(i+1).ToString ()+")");
-			PNL [i] = phi13.GetComponent<PanelIS> ();
+			Transform panel = panels.Find ("PanelIS ("+(i+1).ToString ()+")");
+			PNL [i] = panel.GetComponent<PanelIS> ();
 		}
 		ScrName.text="クリア数 "+Stage.ToString ()+"/20";
 		Stage = -1;
 
 		Vector3 pos;
-		pos = phi1.position;
+		pos = selectUra.position;
 		pos.x = SwipedUra;
-		phi1.position = pos;
+		selectUra.position = pos;
 	}
 	
 	// Update is called once per frame

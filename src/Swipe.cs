@@ -29,9 +29,9 @@ public class Swipe : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		//表示設定
-		int _stageif = PlayerPrefs.GetInt ("Start2nd", 0);
+		int _start2nd = PlayerPrefs.GetInt ("Start2nd", 0);
 		// Swiping is disabled until "Start2nd" is set.
-		if (_stageif == 0) {
+		if (_start2nd == 0) {
 			return;
 		}
 
