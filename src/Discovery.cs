@@ -26,7 +26,7 @@ public class Discovery : Tokens
         // with alpha 1.
         if (MainMgr.STEP == 7)
         {
-            Image image = transform.gameObject.transform.GetComponent<Image>();
+            Image image = GetComponent<Image>();
             image.sprite = A;
 
             Color color = image.color;
@@ -51,7 +51,7 @@ public class Discovery : Tokens
 
         if (MainMgr.STEP == 6)
         {
-            image = transform.gameObject.transform.GetComponent<Image>();
+            image = GetComponent<Image>();
             image.sprite = A;
             Color color = image.color;
             color.a = 1.0f;
@@ -65,14 +65,12 @@ public class Discovery : Tokens
         {
             MainMgr.STEP = 8;
             GameObject Canvas = GameObject.Find("Canvas");
-            Transform findtrans = Canvas.transform.Find("FindDialog");
-            GameObject _dialog = findtrans.gameObject;
-            Transform _dialogtrans = _dialog.transform;
-            Vector3 pos234 = _dialogtrans.position;
+            Transform _dialog = Canvas.transform.Find("FindDialog");
+            Vector3 pos = _dialog.position;
             // x = 0 brings the dialog on screen, and SetAsLastSibling draws it above its siblings.
-            pos234.x = 0.0f;
-            _dialogtrans.position = pos234;
-            _dialog.transform.SetAsLastSibling();
+            pos.x = 0.0f;
+            _dialog.position = pos;
+            _dialog.SetAsLastSibling();
 
             _gmads.ShowRect();
 

@@ -17,9 +17,9 @@ public class HintSheet : MonoBehaviour
 	{
 		// Needs an object named exactly "GMA(Clone)" already in the scene; if it is missing, Find
 		// returns null and the next line throws.
-		GameObject tmpObject = GameObject.Find ("GMA(Clone)");
+		GameObject gma = GameObject.Find ("GMA(Clone)");
 		
-		_gma = tmpObject.transform.GetComponent<GMA_Script> ();
+		_gma = gma.transform.GetComponent<GMA_Script> ();
 	}
 	
 	// Update is called once per frame
@@ -73,299 +73,299 @@ public class HintSheet : MonoBehaviour
 	{
 
 		Transform canvas = GameObject.Find ("Canvas").transform;
-		GameObject tmp = canvas.Find ("HintSheet").gameObject;
-		Transform tmpSub01 = tmp.transform.Find ("HintSheetSub01");
-		Transform tmpSub02 = tmp.transform.Find ("HintSheetSub02");
-		Transform tmpToziru = tmp.transform.Find ("Toziru");
-		Transform tmpHintMes = tmp.transform.Find ("HintMes");
+		Transform sheet = canvas.Find ("HintSheet");
+		Transform sub01 = sheet.Find ("HintSheetSub01");
+		Transform sub02 = sheet.Find ("HintSheetSub02");
+		Transform toziru = sheet.Find ("Toziru");
+		Transform hintMes = sheet.Find ("HintMes");
 		
-		Vector3 pos_ = tmpSub01.position;
-		Vector3 pos2_ = tmpSub02.position;
-		Vector3 pos3_ = tmpToziru.position;
-		Vector3 pos4_ = tmpHintMes.position;
+		Vector3 sub01Pos = sub01.position;
+		Vector3 sub02Pos = sub02.position;
+		Vector3 toziruPos = toziru.position;
+		Vector3 hintMesPos = hintMes.position;
 
 		// Only stages 1 to 40 have a case; any other value keeps the children's current heights,
 		// and they are still scaled below.
 		switch (MainMgr.Stage) {
 
 		case 1:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 2:
-				pos_.y = 10.5f;
-				pos2_.y = -5.5f;
-				pos3_.y = -3;
-				pos4_.y = -1.5f;
+				sub01Pos.y = 10.5f;
+				sub02Pos.y = -5.5f;
+				toziruPos.y = -3;
+				hintMesPos.y = -1.5f;
 				break;
 
 		case 3:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -2;
-				pos4_.y = -0.5f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -2;
+				hintMesPos.y = -0.5f;
 				break;
 
 		case 4:
-				pos_.y = 5.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 5.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 5:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 6:
-				pos_.y = 8;
-				pos2_.y = -8;
-				pos3_.y = -4.2f;
-				pos4_.y = -3;
+				sub01Pos.y = 8;
+				sub02Pos.y = -8;
+				toziruPos.y = -4.2f;
+				hintMesPos.y = -3;
 				break;
 
 		case 7:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 8:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 9:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 10:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -4;
-				pos4_.y = -2.5f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -4;
+				hintMesPos.y = -2.5f;
 				break;
 				
 		case 11:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -4;
-				pos4_.y = -2.5f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -4;
+				hintMesPos.y = -2.5f;
 				break;
 
 		case 12:
-				pos_.y = 7.5f;
-				pos2_.y = -8.5f;
-				pos3_.y = 2.4f;
-				pos4_.y = 3.7f;
+				sub01Pos.y = 7.5f;
+				sub02Pos.y = -8.5f;
+				toziruPos.y = 2.4f;
+				hintMesPos.y = 3.7f;
 				break;
 				
 		case 13:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 14:
-				pos_.y = 8;
-				pos2_.y = -8;
-				pos3_.y = -4.2f;
-				pos4_.y = -3;
+				sub01Pos.y = 8;
+				sub02Pos.y = -8;
+				toziruPos.y = -4.2f;
+				hintMesPos.y = -3;
 				break;
 
 		case 15:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -4;
-				pos4_.y = -2.5f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -4;
+				hintMesPos.y = -2.5f;
 				break;
 
 		case 16:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 17:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 18:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3;
-				pos4_.y = -1.5f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3;
+				hintMesPos.y = -1.5f;
 				break;
 				
 		case 19:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 20:
-				pos_.y = 10f;
-				pos2_.y = -6;
-				pos3_.y = -3f;
-				pos4_.y = -1.5f;
+				sub01Pos.y = 10f;
+				sub02Pos.y = -6;
+				toziruPos.y = -3f;
+				hintMesPos.y = -1.5f;
 				break;
 				
 		case 21:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 22:
-				pos_.y = 9;
-				pos2_.y = -7;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 9;
+				sub02Pos.y = -7;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 				
 		case 23:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 24:
-				pos_.y = 10f;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10f;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 				
 		case 25:
-				pos_.y = 6.5f;
-				pos2_.y = -9.5f;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6.5f;
+				sub02Pos.y = -9.5f;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 26:
-				pos_.y = 6;
-				pos2_.y = -10;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6;
+				sub02Pos.y = -10;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 27:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 				
 		case 28:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 29:
-				pos_.y = 5;
-				pos2_.y = -11;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 5;
+				sub02Pos.y = -11;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 30:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 				
 		case 31:
-				pos_.y = 6;
-				pos2_.y = -10;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6;
+				sub02Pos.y = -10;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 32:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 33:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 34:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 				
 		case 35:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 36:
-				pos_.y = 6;
-				pos2_.y = -10;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6;
+				sub02Pos.y = -10;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 37:
-				pos_.y = 7;
-				pos2_.y = -9;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 7;
+				sub02Pos.y = -9;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		case 38:
-				pos_.y = 6;
-				pos2_.y = -10;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6;
+				sub02Pos.y = -10;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 				
 		case 39:
-				pos_.y = 10;
-				pos2_.y = -6;
-				pos3_.y = -3.5f;
-				pos4_.y = -2.0f;
+				sub01Pos.y = 10;
+				sub02Pos.y = -6;
+				toziruPos.y = -3.5f;
+				hintMesPos.y = -2.0f;
 				break;
 
 		case 40:
-				pos_.y = 6;
-				pos2_.y = -10;
-				pos3_.y = 2;
-				pos4_.y = 3.5f;
+				sub01Pos.y = 6;
+				sub02Pos.y = -10;
+				toziruPos.y = 2;
+				hintMesPos.y = 3.5f;
 				break;
 
 		}
@@ -376,10 +376,10 @@ public class HintSheet : MonoBehaviour
 		w /= 640f;
 		// Multiplies the whole vector, so x and z are scaled by w too, not only the stage-specific
 		// y.
-		tmpSub01.position = pos_ * w;
-		tmpSub02.position = pos2_ * w;
-		tmpToziru.position = pos3_ * w;
-		tmpHintMes.position = pos4_ * w;
+		sub01.position = sub01Pos * w;
+		sub02.position = sub02Pos * w;
+		toziru.position = toziruPos * w;
+		hintMes.position = hintMesPos * w;
 
 	}
 

@@ -46,13 +46,12 @@ public class MainCtrl : MonoBehaviour
 				}
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("HintDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("HintDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 0f;
-				tmpsub.position = pos;
+				dialog.position = pos;
 				// Brought to the front so it is drawn over the stage picture and other dialogs.
-				tmp.transform.SetAsLastSibling (); 
+				dialog.SetAsLastSibling (); 
 		
 		}
 
@@ -60,13 +59,12 @@ public class MainCtrl : MonoBehaviour
 		{
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("HintDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("HintDialog"); 
+				Vector3 pos = dialog.position;
 				// Dialogs are hidden by moving them off screen, each to its own x offset, not by
 				// disabling them.
 				pos.x = 800f;
-				tmpsub.position = pos;
+				dialog.position = pos;
 
 
 		
@@ -80,12 +78,11 @@ public class MainCtrl : MonoBehaviour
 		{
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("HintDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("HintDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 0f;
-				tmpsub.position = pos;
-				tmp.transform.SetAsLastSibling (); 
+				dialog.position = pos;
+				dialog.SetAsLastSibling (); 
 		
 		}
 
@@ -99,12 +96,11 @@ public class MainCtrl : MonoBehaviour
 				}
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("TargetDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("TargetDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 0f;
-				tmpsub.position = pos;
-				tmp.transform.SetAsLastSibling (); 
+				dialog.position = pos;
+				dialog.SetAsLastSibling (); 
 		
 		}
 		
@@ -112,11 +108,10 @@ public class MainCtrl : MonoBehaviour
 		{
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("TargetDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("TargetDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 1500f;
-				tmpsub.position = pos;
+				dialog.position = pos;
 				// Closing the target dialog is what lets play begin: STEP 6 unlocks the hint,
 				// target and button effects.
 				MainMgr.STEP = 6;
@@ -132,12 +127,11 @@ public class MainCtrl : MonoBehaviour
 				}
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("SettingDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("SettingDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 0f;
-				tmpsub.position = pos;
-				tmp.transform.SetAsLastSibling (); 
+				dialog.position = pos;
+				dialog.SetAsLastSibling (); 
 		
 		
 		}
@@ -148,11 +142,10 @@ public class MainCtrl : MonoBehaviour
 
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("SettingDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("SettingDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 2500f;
-				tmpsub.position = pos;
+				dialog.position = pos;
 		
 
 		
@@ -328,12 +321,11 @@ public class MainCtrl : MonoBehaviour
 		{
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("TargetDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("TargetDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 0f;
-				tmpsub.position = pos;
-				tmp.transform.SetAsLastSibling (); 
+				dialog.position = pos;
+				dialog.SetAsLastSibling (); 
 		
 		}
 		
@@ -344,11 +336,10 @@ public class MainCtrl : MonoBehaviour
 		{
 		
 				Transform canvas = GameObject.Find ("Canvas").transform; 
-				GameObject tmp = canvas.Find ("TargetDialog").gameObject; 
-				Transform tmpsub = tmp.transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = canvas.Find ("TargetDialog"); 
+				Vector3 pos = dialog.position;
 				pos.x = 1500f;
-				tmpsub.position = pos;
+				dialog.position = pos;
 		
 		
 		}

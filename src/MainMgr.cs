@@ -59,9 +59,9 @@ public class MainMgr : MonoBehaviour
 		
 				// Needs "SoundSources(Clone)" in the scene; if it is missing, the next line
 				// throws.
-				GameObject tmpObject2 = GameObject.Find ("SoundSources(Clone)");
+				GameObject soundObj = GameObject.Find ("SoundSources(Clone)");
 		
-				_mb.SS = tmpObject2.transform.GetComponent<SoundSources> ();
+				_mb.SS = soundObj.transform.GetComponent<SoundSources> ();
 				_mb.SetUp ();
 		
 		
@@ -82,16 +82,16 @@ public class MainMgr : MonoBehaviour
 		
 				_sns.SetStage (Stage);
 		
-				int fg = Stage;
+				int stageNo = Stage;
 				
 				// Stages 21 to 40 are shown as a second run from 1 to 20, e.g. Stage 23 shows
 				// "STAGE 3".
-				if (fg > 20) {
-						fg -= 20;
+				if (stageNo > 20) {
+						stageNo -= 20;
 				}
 				
 				Alignment ();
-				_ScrName = "STAGE " + fg.ToString ();
+				_ScrName = "STAGE " + stageNo.ToString ();
 				ScrName.text = _ScrName;	
 		
 		
@@ -229,14 +229,13 @@ public class MainMgr : MonoBehaviour
 				ic.sprite = ImgStg [Stage - 1];
 		
 		
-				RectTransform tmp = TargetPoint.transform.GetComponent<RectTransform> ();
-				Vector2 pos = tmp.anchoredPosition;
+				RectTransform target = TargetPoint.transform.GetComponent<RectTransform> ();
 		
 		
-				pos = SetTarget ();
+				Vector2 pos = SetTarget ();
 		
 		
-				tmp.anchoredPosition = pos;
+				target.anchoredPosition = pos;
 		
 		}
 
@@ -267,22 +266,22 @@ public class MainMgr : MonoBehaviour
 
 		public void ShowHintDialog ()
 		{
-				Transform tmpsub = GameObject.Find ("HintDialog").transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = GameObject.Find ("HintDialog").transform;
+				Vector3 pos = dialog.position;
 				pos.x = 0;
 				pos.y = 0;
 				pos.z = 0;
-				tmpsub.position = pos;
+				dialog.position = pos;
 		}
 		
 		public void HideHintDialog ()
 		{
-				Transform tmpsub = GameObject.Find ("HintDialog").transform;
-				Vector3 pos = tmpsub.position;
+				Transform dialog = GameObject.Find ("HintDialog").transform;
+				Vector3 pos = dialog.position;
 				pos.x = -1000;
 				pos.y = 0;
 				pos.z = 0;
-				tmpsub.position = pos;
+				dialog.position = pos;
 		}
 
 
@@ -485,9 +484,9 @@ public class MainMgr : MonoBehaviour
 		
 		
 		
-				GameObject tmpObject2 = GameObject.Find ("SoundSources(Clone)");
+				GameObject soundObj = GameObject.Find ("SoundSources(Clone)");
 		
-				SoundSources ss = tmpObject2.transform.GetComponent<SoundSources> ();
+				SoundSources ss = soundObj.transform.GetComponent<SoundSources> ();
 		
 				if (!ss.GetMute ()) {
 						A1.Play ();

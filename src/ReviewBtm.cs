@@ -6,8 +6,8 @@ public class ReviewBtm : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject ADS = GameObject.Find("GMA(Clone)");
-        _gmads = ADS.transform.GetComponent<GMA_Script>();
+        GameObject gma = GameObject.Find("GMA(Clone)");
+        _gmads = gma.transform.GetComponent<GMA_Script>();
     }
 
     // Update is called once per frame

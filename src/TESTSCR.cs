@@ -76,12 +76,12 @@ public class TESTSCR : MonoBehaviour {
 	/// Tutorial state machine driven by MainMgr.STEP. Each call advances at most one step.
 	/// </summary>
 	public void PromoteStep(){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
+		Transform canvas = GameObject.Find ("Canvas").transform;
 		Debug.Log ("MainMgr:" + MainMgr.STEP);
 		switch (MainMgr.STEP) {
 		////////////////////////////////////////////////// 0:セリフ0:0
 		case 1:
-			CHR = CharactarC.Add (0f, 0f, 0f,cvcv);
+			CHR = CharactarC.Add (0f, 0f, 0f,canvas);
 			RestMes = 1;
 			MainMgr.STEP = 2;
 			break;
@@ -112,7 +112,7 @@ public class TESTSCR : MonoBehaviour {
 			} else {
 				// Creates the message only once; later taps while it is open do nothing here.
 				if (MSG == null && OnMes == 0) {
-					MSG = Message.Add (0f, -3.5f, 0f, MesStr[Scene],cvcv,1);
+					MSG = Message.Add (0f, -3.5f, 0f, MesStr[Scene],canvas,1);
 					CHR.SetKirikae (MesKirikae [Scene]);
 					CHR.SetMsg (MSG);
 					OnMes = 1;
@@ -135,22 +135,20 @@ public class TESTSCR : MonoBehaviour {
 				break;
 			}
 			Vector3 fingerPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			mistake.Add (fingerPos.x, fingerPos.y, 0f,cvcv,1f);
+			mistake.Add (fingerPos.x, fingerPos.y, 0f,canvas,1f);
 			break;
 		/////////////////////////////////////////////////////// 1:5
 		case 7:
 			//見つけた
 			MainMgr.STEP=8;
 
-			Transform canvasTrans = GameObject.Find ("Canvas").transform;
-			GameObject obj = canvasTrans.Find("FindDialog").gameObject;
-			Transform trans = obj.transform;
+			Transform dialog = canvas.Find("FindDialog");
 
-			Vector3 pos = trans.position;
+			Vector3 pos = dialog.position;
 			pos.x = 0f;
-			trans.transform.position=pos;
+			dialog.position=pos;
 
-			obj.transform.SetAsLastSibling ();
+			dialog.SetAsLastSibling ();
 			_gmads.ShowRect ();
 			MainMgr.Clear ();
 			break;

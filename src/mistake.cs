@@ -19,8 +19,8 @@ public class mistake : Tokens {
 		SoundSources ssc = ss.transform.GetComponent<SoundSources>();
 		A = gameObject.GetComponent<AudioSource>();
 		A.mute = ssc.GetMute();
-		GameObject ADS = GameObject.Find("GMA(Clone)");
-		_gmads = ADS.transform.GetComponent<GMA_Script>();
+		GameObject gma = GameObject.Find("GMA(Clone)");
+		_gmads = gma.transform.GetComponent<GMA_Script>();
 	}
 	
 	// Update is called once per frame
