@@ -29,14 +29,14 @@ public class CLEARSCR : MonoBehaviour {
 	/// the character out, 4 leaves the screen.
 	/// </summary>
 	public void Downed(){
-		Transform cvcv = GameObject.Find ("Canvas").transform;
+		Transform canvas = GameObject.Find ("Canvas").transform;
 		switch (ClearMgr.STEP) {
 		case 3:
 			if (RestMes <= 0 && OnMes == 0) {
 				CHR.fadevalue = 2;
 			} else if (MSG == null && OnMes == 0) {
 				// Stages n and n + 20 catch monster n.
-				MSG = Message.Add (0f, -3.5f, 0f, DetailMgr.Stock_M [(ClearMgr.Stage - 1) % 20], cvcv, 2);
+				MSG = Message.Add (0f, -3.5f, 0f, DetailMgr.Stock_M [(ClearMgr.Stage - 1) % 20], canvas, 2);
 				OnMes = 1;
 			}
 			break;
@@ -48,11 +48,11 @@ public class CLEARSCR : MonoBehaviour {
 				SceneManager.LoadScene ("Detail");
 				break;
 			}
-			GameObject obj = cvcv.Find (ClearMgr.Stage == 20 ? "ReviewDialog20" : "ReviewDialog").gameObject;
-			Vector3 pos = obj.transform.position;
+			Transform dialog = canvas.Find (ClearMgr.Stage == 20 ? "ReviewDialog20" : "ReviewDialog");
+			Vector3 pos = dialog.position;
 			pos.x = 0f;
-			obj.transform.position = pos;
-			obj.transform.SetAsLastSibling ();
+			dialog.position = pos;
+			dialog.SetAsLastSibling ();
 			break;
 		}
 	}

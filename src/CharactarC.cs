@@ -86,11 +86,11 @@ public class CharactarC : Tokens
     //フェードイン
     public int fadein()
     {
-        Image ggg = this.gameObject.GetComponent<Image>();
-        Color col = ggg.color;
+        Image image = this.gameObject.GetComponent<Image>();
+        Color col = image.color;
         // Alpha steps 0.05 per frame, so a full fade from 0 takes 20 frames.
         col.a += 0.05f;
-        ggg.color = col;
+        image.color = col;
         // Alpha is not clamped here; the caller stops stepping once this returns 1.
         if (col.a >= 1)
             return 1;
@@ -100,10 +100,10 @@ public class CharactarC : Tokens
     //フェードアウト
     public int fadeout()
     {
-        Image ggg = this.gameObject.GetComponent<Image>();
-        Color col = ggg.color;
+        Image image = this.gameObject.GetComponent<Image>();
+        Color col = image.color;
         col.a -= 0.05f;
-        ggg.color = col;
+        image.color = col;
         if (col.a <= 0)
             return 1;
         else
@@ -116,15 +116,15 @@ public class CharactarC : Tokens
     public void SetImage(int i)
     {
 
-        Image ggg = this.gameObject.GetComponent<Image>();
+        Image image = this.gameObject.GetComponent<Image>();
 
         // Kirikae maps a dialogue index to portrait 1-3; any other value leaves the current sprite
         // unchanged.
         switch (Kirikae[i])
         {
-            case 1: ggg.sprite = mgm01; break;
-            case 2: ggg.sprite = mgm02; break;
-            case 3: ggg.sprite = mgm03; break;
+            case 1: image.sprite = mgm01; break;
+            case 2: image.sprite = mgm02; break;
+            case 3: image.sprite = mgm03; break;
         }
     }
     public void SetKirikae(int[] i)

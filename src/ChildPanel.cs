@@ -112,17 +112,17 @@ public class ChildPanel : Tokens {
     }
     Sprite SetImg_U(int Code)
     {
-        int xC = Code;
+        int index = Code;
         // Codes above 20 share pictures with 1-20, e.g. code 23 uses index 3.
         if (Code > 20)
         {
-            xC = Code - 20;
+            index = Code - 20;
         }
 
-        Sprite xxx = images[xC];
+        Sprite sprite = images[index];
         //サイズを画像のサイズに合わせる
         Vector2 v2 = this.gameObject.GetComponent<RectTransform>().sizeDelta;
-        Vector3 v3 = xxx.bounds.size;
+        Vector3 v3 = sprite.bounds.size;
         // Bounds are in world units; times 100 matches a pixels-per-unit of 100, so a 2.56-unit
         // sprite gives a 256-wide tile.
         v2.x = v3.x * 100;
@@ -130,7 +130,7 @@ public class ChildPanel : Tokens {
         this.gameObject.GetComponent<RectTransform>().sizeDelta = v2;
 
 
-        return images[xC];
+        return images[index];
 
     }
 

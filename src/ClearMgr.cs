@@ -23,18 +23,18 @@ public class ClearMgr : MonoBehaviour {
         images = Resources.LoadAll<Sprite>(_path);
 
         //　ステージ番号と31-40ステージというのがあったのでその調整
-        int CodeAr;
+        int stageNo;
 
         if (Stage>20) {
-            CodeAr = Stage - 20;
+            stageNo = Stage - 20;
         } else {
-            CodeAr = Stage;
+            stageNo = Stage;
         }
 
         Alignment();//背景
 
         //画面名
-        _ScrName="STAGE "+CodeAr.ToString();
+        _ScrName="STAGE "+stageNo.ToString();
         ScrName.text=_ScrName;
         //ステップは１へ
         STEP = 1;
@@ -47,25 +47,25 @@ public class ClearMgr : MonoBehaviour {
     public void Alignment()
     {
 		//　ステージ番号と31-40ステージというのがあったのでその調整
-        int CodeAr,_Ar;
+        int stageNo,_BGIndex;
 
         if( Stage > 20 )
         {
-            CodeAr=Stage - 20;
+            stageNo=Stage - 20;
         }
         else
         {
-            CodeAr=Stage;
+            stageNo=Stage;
         }
 
         // Two stages share each background: stages 1-2 use index 0, 3-4 index 1, and 23 maps to 3,
         // giving index 1.
-        _Ar=(CodeAr-1)/2;
+        _BGIndex=(stageNo-1)/2;
 
         // Expects an object named BackStage with an Image in the scene.
-        GameObject _BGGeem= GameObject.Find("BackStage");
-        Image _BG = _BGGeem.GetComponent<Image>();
-        _BG.sprite=images[_Ar];
+        GameObject _BGObj= GameObject.Find("BackStage");
+        Image _BG = _BGObj.GetComponent<Image>();
+        _BG.sprite=images[_BGIndex];
 
     }
     public void Alignment01()

@@ -31,23 +31,22 @@ public class LibMgr : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				int tmp = PlayerPrefs.GetInt ("ClearPt", 0);
 				// Exactly twenty objects named "PanelIL (1)" to "PanelIL (20)" must exist under
 				// Canvas/Panels, or the loop throws.
 				PNL = new PanelIL[20];
-				Stage = tmp;
+				Stage = PlayerPrefs.GetInt ("ClearPt", 0);
 				Debug.Log ("Stage:" + Stage);
 
 
 		
 				GameObject canvas = GameObject.Find ("Canvas");
-				Transform testObj = canvas.transform.Find ("Panels");
+				Transform panels = canvas.transform.Find ("Panels");
 		
 				for (int i = 0; i < 20; i++) {
 			
-						Transform testChild = testObj.Find ("PanelIL (" + (i + 1).ToString () + ")");
+						Transform panel = panels.Find ("PanelIL (" + (i + 1).ToString () + ")");
 			
-						PNL [i] = testChild.GetComponent<PanelIL> ();
+						PNL [i] = panel.GetComponent<PanelIL> ();
 						PNL [i].Mode = 2;
 
 				}
@@ -75,9 +74,9 @@ public class LibMgr : MonoBehaviour
 
 						DetailScene.SetCode (DetailToLib_BackCode, DetailScenes.transform);
 						DetailScenes.transform.SetAsLastSibling ();
-						Vector3 tmpa = DetailScenes.transform.position;
-						tmpa.x = 0f;
-						DetailScenes.transform.position = tmpa;
+						Vector3 pos = DetailScenes.transform.position;
+						pos.x = 0f;
+						DetailScenes.transform.position = pos;
 						DetailToLib_BackCode = -1;
 						Slide = -1;
 						SlideD_SW = 1;
@@ -106,21 +105,21 @@ public class LibMgr : MonoBehaviour
 						GotoLib2 ();
 				}
 
-				int cc = 0;
-				int ctmp = -1;
+				int count = 0;
+				int chosen = -1;
 				for (int j = 0; j < 20; j++) {
 						// If several panels are active, the highest index wins.
 						if (PNL [j].GetActive () == 1) {
-								cc++;
-								ctmp = j;
+								count++;
+								chosen = j;
 						}
 				}
 
 
 				// Opens a detail only while none is chosen, so a held selection does not restart
 				// the slide every frame.
-				if (cc != 0 && DetailScene.Code == -1) {
-						DetailScene.SetCode (ctmp, DetailScenes.transform);
+				if (count != 0 && DetailScene.Code == -1) {
+						DetailScene.SetCode (chosen, DetailScenes.transform);
 						SlideD_SW = -1;
 				}
 

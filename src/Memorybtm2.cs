@@ -24,13 +24,13 @@ public class Memorybtm2: MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				int tp = PlayerPrefs.GetInt ("ClearPt2", 0);
+				int _clear = PlayerPrefs.GetInt ("ClearPt2", 0);
 
 				Image ic = gameObject.GetComponent<Image> ();
 
-				// With no saved progress tp is 0, so every button with Stage 1 or more stays
+				// With no saved progress _clear is 0, so every button with Stage 1 or more stays
 				// locked.
-				if (Stage <= tp) {
+				if (Stage <= _clear) {
 						ic.sprite = ON;
 						OC = 1;
 				} else {

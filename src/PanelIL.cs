@@ -26,7 +26,6 @@ public class PanelIL : Tokens {
 
 
 
-        int _Code = Code;
         // This unlock check runs in Start, after Add has set LockFlag, so the saved progress
         // replaces the Lock argument passed in.
         if (_clear >= Code)
@@ -34,11 +33,11 @@ public class PanelIL : Tokens {
             LockFlag = 0;
         }
 
-        GameObject can = GameObject.Find("Canvas");
+        GameObject canvas = GameObject.Find("Canvas");
         // Adds a second ChildPanel on top of the one made in Add, this time with the LockFlag from
         // saved progress.
-        ChildPanel _cp3 = ChildPanel.Add(0,0,0, Code, LockFlag, (can.transform), 1f, "Sprites/RareMon_Lst/");
-        _cp3.transform.SetParent(gameObject.transform, false);
+        ChildPanel _cp = ChildPanel.Add(0,0,0, Code, LockFlag, canvas.transform, 1f, "Sprites/RareMon_Lst/");
+        _cp.transform.SetParent(gameObject.transform, false);
 
     }
 	
