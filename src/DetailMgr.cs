@@ -113,7 +113,7 @@ public class DetailMgr : MonoBehaviour
         // A scene object named exactly "Canvas" must exist, or the next line throws.
         GameObject Canvas = GameObject.Find("Canvas");
         // Receives the one-based Code, not the zero-based array index.
-        ChildPanel cp = ChildPanel.Add(0f, 1.82f, -1f, Code,0, Canvas.transform, 1f, "Sprites/RareMon_Lib/");
+        ChildPanel.Add(0f, 1.82f, -1f, Code,0, Canvas.transform, 1f, "Sprites/RareMon_Lib/");
 
     }
 

@@ -23,7 +23,6 @@ public class Monster : Token {
 		Monster _monster = CreateInstance<Monster> (_prefab, P1, 0.0f, 0.0f);
 
 		_monster.Code = _code;
-		CircleCollider2D _circle = _monster.GetComponent<CircleCollider2D>();
 		return(_monster);
 	}
 	public void OnMouseDown()

@@ -18,11 +18,10 @@ public class TitleMgr : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		SoundSources _ss = null;
 		// Static guard, so the sound object is created only once across title reloads.
 		if (_SS == 0) {
 			//初めて生成される
-			_ss = SoundSources.Add (0f,0f,0f);
+			SoundSources.Add (0f,0f,0f);
 			_SS = 1;
 		}
 		//サウンドUIセット

@@ -30,19 +30,19 @@ namespace SocialConnector{
 		/// Copies the stage image out of the app package, because Android assets sit inside the APK
 		/// and need WWW to read them.
 		/// </summary>
-		private IEnumerator coRoutine()
+		private IEnumerator CopyStageImage()
 		{
 			// Two-digit name, so stage 3 becomes "Stage03.png".
-			string TXT = Stage.ToString ("D2");
+			string stageNo = Stage.ToString ("D2");
 			//Android の場合
 			if (Application.platform == RuntimePlatform.Android) {
 				// The jar:file path reads the image directly from inside the APK.
-				path = "jar:file://" + Application.dataPath + "!/assets/Stage" + TXT + ".png";
+				path = "jar:file://" + Application.dataPath + "!/assets/Stage" + stageNo + ".png";
 				UnityEngine.WWW www = new UnityEngine.WWW(path);
 				//待機
 				yield return www;
 				//バイナリを書き出し
-				path = Application.persistentDataPath + "/Stage" + TXT + ".png";
+				path = Application.persistentDataPath + "/Stage" + stageNo + ".png";
 				File.WriteAllBytes (path, www.bytes);
 			}
 
@@ -50,7 +50,7 @@ namespace SocialConnector{
 			//iOS の場合
 			else if (Application.platform == RuntimePlatform.IPhonePlayer) {
 				//path が ローカルファイルの絶対パス
-				path = Application.streamingAssetsPath + "/Stage" + TXT + ".png";
+				path = Application.streamingAssetsPath + "/Stage" + stageNo + ".png";
 				//ファイルを読み取り
 				System.IO.FileStream file = new System.IO.FileStream(path, System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				this.reader = new System.IO.StreamReader(path);
@@ -63,7 +63,7 @@ namespace SocialConnector{
 
 
 		public void CallSNS(){
-			StartCoroutine(J());
+			StartCoroutine(ShareStage());
 		}
 
 		public void CallSound(){
@@ -74,9 +74,9 @@ namespace SocialConnector{
 		/// <summary>
 		/// The share must wait for the image copy to finish first.
 		/// </summary>
-		IEnumerator J()
+		IEnumerator ShareStage()
 		{
-			yield return StartCoroutine(coRoutine());
+			yield return StartCoroutine(CopyStageImage());
 			SocialConnector.Share(message,string.Empty,path);
 		}
 
