@@ -1,4 +1,4 @@
-// The start: does the host's part. It loads TITLE, then takes the typed commands that README.md
+// The player: does the host's part. It loads TITLE, then takes the typed commands that README.md
 // lists (click, drag, enter, exit, wait, show, prefs, quit), one a line.
 using System;
 using System.Globalization;

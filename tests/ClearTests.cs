@@ -8,7 +8,7 @@ public class ClearTests : Game
     static string[] Cleared(int panel) => Steps(Found(panel), "click Canvas/FindDialog/NextBtn", "wait 15");
 
     [Fact]
-    public void J24_ClearSavesProgressTellsTheDialogueAndReturnsToSelect()
+    public void ClearSavesProgressTellsTheDialogueAndReturnsToSelect()
     {
         Save("First=1");
         string output = Run(Cleared(1), "show", "prefs", "wait 25", "click Canvas/CharactarC", "wait 9", "show Canvas/MessageUIB(Clone)/Window/Text",
@@ -58,7 +58,7 @@ public class ClearTests : Game
     }
 
     [Fact]
-    public void J25_ReplayFromDetailSavesNothingAndReturnsToTheMonster()
+    public void ReplayFromDetailSavesNothingAndReturnsToTheMonster()
     {
         Save("ClearPt=1");
         string output = Run(LibraryTests.Detail(1), "click Canvas/MemoryBtn", "wait 15", "show Canvas/StageName", Dialogue, "wait", "show Canvas/Name", "prefs");

@@ -7,7 +7,7 @@ public class LibraryTests : Game
     internal static string[] Detail(int panel) => Steps(ToLibrary, $"click Canvas/Panels/PanelIL ({panel})", "wait 20", "wait");
 
     [Fact]
-    public void J26_LibraryShowsCaughtAndLockedMonsters()
+    public void LibraryShowsCaughtAndLockedMonsters()
     {
         Save("ClearPt=2");
         string output = Run(ToLibrary, "show");
@@ -20,7 +20,7 @@ public class LibraryTests : Game
     }
 
     [Fact]
-    public void J27_CaughtMonsterSlidesInItsDetailThenLoadsDetail()
+    public void CaughtMonsterSlidesInItsDetailThenLoadsDetail()
     {
         Save("ClearPt=2");
         string output = Run(ToLibrary, "click Canvas/Panels/PanelIL (3)", "wait 5", "show Canvas/DetailScenes", "click Canvas/Panels/PanelIL (2)",
@@ -34,7 +34,7 @@ public class LibraryTests : Game
     }
 
     [Fact]
-    public void J28_BackFromDetailSlidesOutAndAnotherCanBeChosen()
+    public void BackFromDetailSlidesOutAndAnotherCanBeChosen()
     {
         Save("ClearPt=2");
         string output = Run(Detail(2), "click Canvas/BackBtn", "wait", "show Canvas/DetailScenes", "wait 20", "show Canvas/DetailScenes",
@@ -45,14 +45,14 @@ public class LibraryTests : Game
     }
 
     [Fact]
-    public void J29_TitleButtonFadesOutToTitle()
+    public void TitleButtonFadesOutToTitle()
     {
         string output = Run(ToLibrary, "click Canvas/TitleBtn", "wait 25");
         Assert.EndsWith("[sound] TapSoundSources(Clone)\n[scene] TITLE", output.Trim());
     }
 
     [Fact]
-    public void J30_DetailShowsTheMonster()
+    public void DetailShowsTheMonster()
     {
         Save("ClearPt=2");
         string output = Run(Detail(2), "show");
@@ -63,7 +63,7 @@ public class LibraryTests : Game
     }
 
     [Fact]
-    public void J31_SecondMemoryButtonOpensOnlyOnceThatStageIsCleared()
+    public void SecondMemoryButtonOpensOnlyOnceThatStageIsCleared()
     {
         Save("ClearPt=2 ClearPt2=1");
         string output = Run(Detail(2), "enter Canvas/MemoryBtn2", "click Canvas/MemoryBtn2", "wait 15", "show Canvas/MemoryBtn2");
@@ -77,7 +77,7 @@ public class LibraryTests : Game
     }
 
     [Fact]
-    public void J32_BackButtonReturnsToLibrary()
+    public void BackButtonReturnsToLibrary()
     {
         Save("ClearPt=1");
         Assert.EndsWith("[sound] TapSoundSources(Clone)\n[scene] Library", Run(Detail(1), "click Canvas/BackBtn").Trim());

@@ -4,7 +4,7 @@ public class MainTests : Game
 {
     
     [Fact]
-    public void J16_ReturningPlayerSeesStageTargetAndDialog()
+    public void ReturningPlayerSeesStageTargetAndDialog()
     {
         Save("First=1 ClearPt=1");
         string output = Run(Stage(2), "show");
@@ -29,7 +29,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J17_FirstPlayTellsTheIntroThenOpensTheStage()
+    public void FirstPlayTellsTheIntroThenOpensTheStage()
     {
         string output = Run(Stage(1), "show Canvas/BackStage", "wait 25", "click Canvas/BackStage", "click Canvas/BackStage", "wait 9",
             "show Canvas/MessageUIB(Clone)", "click Canvas", "show Canvas/MessageUIB(Clone)/Window/Text", "click Canvas", "wait",
@@ -57,7 +57,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J18_HuntBeginsOnTapAndDialogsOpenOnlyThen()
+    public void HuntBeginsOnTapAndDialogsOpenOnlyThen()
     {
         Save("First=1");
         string output = Run(Stage(1), "enter Canvas/HintBtn", "show Canvas/HintBtn", "click Canvas/HintBtn", "click Canvas/SettingBtn", "show Canvas/HintDialog", "show Canvas/SettingDialog",
@@ -86,7 +86,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J19_MissMarksTheTapOneAtATimeAndEveryThirdOpensHint()
+    public void MissMarksTheTapOneAtATimeAndEveryThirdOpensHint()
     {
         Save("First=1");
         string output = Run(Stage(1), "click Canvas/BackStage", "click Canvas/BackStage 100 100", "click Canvas/BackStage 500 500", "show",
@@ -110,7 +110,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J20_FindRevealsBlinksAndOpensTheFoundDialog()
+    public void FindRevealsBlinksAndOpensTheFoundDialog()
     {
         Save("First=1");
         string output = Run(Stage(1), "click Canvas/BackStage", "click Canvas/BackStage/TargetPoint", "wait 9", "show Canvas/BackStage/TargetPoint",
@@ -139,7 +139,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J21_RewardedAdBringsTheHintSheetForTheStage()
+    public void RewardedAdBringsTheHintSheetForTheStage()
     {
         Save("First=1 ClearPt=1");
         string output = Run(Stage(2), "click Canvas/BackStage", "click Canvas/HintBtn", "click Canvas/HintDialog/SheetBtn", "show Canvas/HintSheet",
@@ -154,7 +154,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J22_FoundDialogLeadsToTheClearScreen()
+    public void FoundDialogLeadsToTheClearScreen()
     {
         Save("First=1");
         string output = Run(Found(1), "click Canvas/FindDialog/NextBtn", "wait 15", "show Canvas/StageName");
@@ -163,7 +163,7 @@ public class MainTests : Game
     }
 
     [Fact]
-    public void J23_BackToSelectReviewReportAndInterstitial()
+    public void BackToSelectReviewReportAndInterstitial()
     {
         Save("First=1");
         string output = Run(Stage(1), "click Canvas/SettingBtn", "click Canvas/SettingDialog/ReviewBtn", "click Canvas/SettingDialog/ReportBtn",

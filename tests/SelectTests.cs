@@ -6,7 +6,7 @@ public class SelectTests : Game
     const string Front = "Canvas/SelectOmote/Panels/PanelIS ";
 
     [Fact]
-    public void J8_SelectShowsClearCountsAndPanelStates()
+    public void SelectShowsClearCountsAndPanelStates()
     {
         Save("ClearPt=1 ClearPt2=0");
         string output = Run(ToSelect, "show");
@@ -21,7 +21,7 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J9_OpenPanelShowsStageDialogAndLockedDoesNothing()
+    public void OpenPanelShowsStageDialogAndLockedDoesNothing()
     {
         Save("ClearPt=1");
         string output = Run(ToSelect, "click " + Front + "(3)", "wait", "show Canvas/Dialog", "click " + Front + "(2)", "wait", "show Canvas/Dialog");
@@ -32,7 +32,7 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J10_StartLoadsMainWithTheChosenStage()
+    public void StartLoadsMainWithTheChosenStage()
     {
         Save("ClearPt=1 First=1");
         string output = Run(ToSelect, "click Canvas/Dialog/StartBtn", "wait 25", "show Canvas/Dialog");
@@ -43,7 +43,7 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J11_CancelHidesDialogAndAd()
+    public void CancelHidesDialogAndAd()
     {
         string output = Run(ToSelect, "click " + Front + "(1)", "wait", "click Canvas/Dialog/CancelBtn", "wait", "show Canvas/Dialog");
         Assert.Contains("Canvas/Dialog pos=(100.00, 0.00, 0.00)", output);
@@ -52,7 +52,7 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J12_SwipeMovesBetweenSetsOnlyAfterStart2nd()
+    public void SwipeMovesBetweenSetsOnlyAfterStart2nd()
     {
         string[] swipe = { "drag Canvas/Point1 500 100", "wait 40", "show" };
         string output = Run(ToSelect, swipe);
@@ -69,7 +69,7 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J12_DragOnPanelOpensItOnlyWhenNoSwipe()
+    public void DragOnPanelOpensItOnlyWhenNoSwipe()
     {
         Save("ClearPt=20 ClearPt2=5 Start2nd=2");
         string output = Run(ToSelect, "drag " + Front + "(1) 100 110", "wait", "show Canvas/Dialog");
@@ -80,20 +80,20 @@ public class SelectTests : Game
     }
 
     [Fact]
-    public void J13_TitleButtonFadesOutToTitle()
+    public void TitleButtonFadesOutToTitle()
     {
         string output = Run(ToSelect, "click Canvas/TitleBtn", "wait 25");
         Assert.EndsWith("[sound] TapSoundSources(Clone)\n[scene] TITLE", output.Trim());
     }
 
     [Fact]
-    public void J14_HelpOpensItsPage()
+    public void HelpOpensItsPage()
     {
         Assert.Contains("[url] http://help.example/megarare/help", Run(ToSelect, "click Canvas/HelpBtn"));
     }
 
     [Fact]
-    public void J15_ShareSendsTheMessage()
+    public void ShareSendsTheMessage()
     {
         string output = Run(ToSelect, "click " + Front + "(1)", "wait", "click Canvas/Dialog/ShareBtn");
         Assert.Contains("[share] レアモンが見つからない…。\\n誰か探して見て!\\n#レアモン #間違い探し \\nhttps://share.example/rare | url= | image=", output);

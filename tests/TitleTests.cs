@@ -3,7 +3,7 @@ using Xunit;
 public class TitleTests : Game
 {
     [Fact]
-    public void J1_TitleMakesSoundAndAdObjectsOnce()
+    public void TitleMakesSoundAndAdObjectsOnce()
     {
         string output = Run("wait 25", "click Canvas/MuteBtn", ToSelect, "click Canvas/TitleBtn", "wait 25", "show");
         Assert.Equal(1, Count(output, "[ad] banner shown"));
@@ -14,7 +14,7 @@ public class TitleTests : Game
     }
 
     [Fact]
-    public void J2_StartButtonFadesOutToSelect()
+    public void StartButtonFadesOutToSelect()
     {
         string output = Run("wait 25", "click Canvas/StartBtn", "show Canvas/Fade", "wait 25");
         Assert.Contains("alpha=0.10", Line(output, "Canvas/Fade"));
@@ -22,14 +22,14 @@ public class TitleTests : Game
     }
 
     [Fact]
-    public void J3_CollectionButtonFadesOutToLibrary()
+    public void CollectionButtonFadesOutToLibrary()
     {
         string output = Run("wait 25", "click Canvas/LibBtn", "wait 25");
         Assert.EndsWith("[scene] Library", output.Trim());
     }
 
     [Fact]
-    public void J4_MuteSilencesMusicAndTaps()
+    public void MuteSilencesMusicAndTaps()
     {
         string output = Run("wait 25", "click Canvas/MuteBtn", "show", "click Canvas/StartBtn", "wait 25");
         Assert.Contains("sprite=MuteOFF", Line(output, "Canvas/MuteBtn"));
@@ -41,7 +41,7 @@ public class TitleTests : Game
     }
 
     [Fact]
-    public void J5_MusicLoopsFromTheSavedTime()
+    public void MusicLoopsFromTheSavedTime()
     {
         string output = Run("wait 25", "show SoundSources(Clone)");
         Assert.Equal(1, Count(output, "[sound] SoundSources(Clone)"));
@@ -49,7 +49,7 @@ public class TitleTests : Game
     }
 
     [Fact]
-    public void J6_ButtonsGrowWhilePointedAtAndTap()
+    public void ButtonsGrowWhilePointedAtAndTap()
     {
         string output = Run("wait 25", "enter Canvas/StartBtn", "show Canvas/StartBtn", "exit Canvas/StartBtn", "show Canvas/StartBtn", "click Canvas/LibBtn");
         Assert.Contains("scale=(1.10, 1.10, 1.00)", output);
@@ -58,7 +58,7 @@ public class TitleTests : Game
     }
 
     [Fact]
-    public void J7_MoreGamesOpensItsPage()
+    public void MoreGamesOpensItsPage()
     {
         string output = Run("wait 25", "click Canvas/MoreBtn");
         Assert.Contains("[url] http://games.example/casualgames", output);

@@ -10,7 +10,7 @@ public class TokenTests
     }
 
     [Fact]
-    public void J33_TokensAreMadeFromPrefabsAndFollowTheirClickRules()
+    public void TokensAreMadeFromPrefabsAndFollowTheirClickRules()
     {
         Panel panel = Panel.AddWithL(1f, 2f, 3f);
         Lock lockOnPanel = panel.GetComponentInChildren<Lock>();
