@@ -57,7 +57,7 @@ public static class Scenes
 
     static void Art(string folder, int count)
     {
-        Resources.Register(folder, Enumerable.Range(0, count).Select(i => (UnityEngine.Object)One(folder.Substring(8) + "_" + i.ToString("00"))).ToArray());
+        Resources.Register(folder, Enumerable.Range(0, count).Select(i => One(folder.Substring(8) + "_" + i.ToString("00"))).ToArray());
     }
 
     static GameObject Prefab(string name, params Type[] components)
